@@ -76,7 +76,7 @@ public class DragAlphaDEC : MonoBehaviour {
 
                                 if (targetObject && !actionName.Equals(string.Empty)) {
 
-                                    targetObject.SendMessage(actionName);
+                                    targetObject.SendMessage(actionName, spr);
                                 }
                             }
                             else {

@@ -112,4 +112,9 @@ public class MainMenu : MonoBehaviour {
     {
         Application.LoadLevel(2);
 	}
+    void onLater()
+    {
+        GameManager.Instance.onceLaterPressed = true;
+        iTween.MoveTo(GameObject.Find("RatingDialog"), iTween.Hash("y",8.0f,"time",0.5f,"easeType",iTween.EaseType.linear));
+    }
 }

@@ -21,6 +21,8 @@ public class Office1 : MonoBehaviour {
 	private bool isHintVisible;
 
 	void Start () {
+		GameObject.Find("home").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
+		GameObject.Find("restart").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
 		if (PlayerPrefs.GetInt("unlockScene", 0) > 0) {
 			GameObject.Find ("lockImage").SetActive (false);
 

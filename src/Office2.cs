@@ -20,7 +20,8 @@ public class Office2 : MonoBehaviour {
 		
 	// Use this for initialization
 	void Start () {
-		
+		GameObject.Find("home").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
+		GameObject.Find("restart").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
 		GameManager.Instance.i_SceneNo = 2;
 		GameManager.Instance.loaddefaults();
 		

@@ -17,6 +17,8 @@ public class Office3 : MonoBehaviour {
 	private bool isHintVisible;
 	
 	void Start () {
+		GameObject.Find("home").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
+		GameObject.Find("restart").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
 		// The level counts as unlocked when "unlockScene" is at least 2; the same check is
 		// repeated in Update and in every tap handler, so a locked scene ignores input.
 		if(PlayerPrefs.GetInt("unlockScene",0)>1)

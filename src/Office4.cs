@@ -18,6 +18,8 @@ public class Office4 : MonoBehaviour {
 	
 	
 	void Start () {
+		GameObject.Find("home").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
+		GameObject.Find("restart").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
 		// In a locked scene the tools are hidden and the objects are never looked up.
 		if(PlayerPrefs.GetInt("unlockScene",0)>2)
 		{

@@ -33,6 +33,8 @@ public class Office5 : MonoBehaviour {
 	bool isHintVisible;
 	
 	void Start () {
+		GameObject.Find("home").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
+		GameObject.Find("restart").GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += finalSceneButtonEventHandler;
 		// Only an "unlockScene" value above 3 sets the level up; otherwise the lists stay null, so
 		// Update and the handlers must check the same value before using them.
 		if(PlayerPrefs.GetInt("unlockScene", 0) > 3) {

@@ -7,6 +7,9 @@ using System.Collections;
 /// </summary>
 public class SelectionScene : MonoBehaviour {
 	void Start() {
+		for(int i = 1; i < 6; i++) {
+			GameObject.Find("level" + i).GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += (level) => StartCoroutine(levelSelector(level));
+		}
 		AdsController.ShowAdmobManullay();
 		AdsHandler.Instance.VisibleAdmob();
 		AdsHandler.Instance.LogScreenGoogleAnalytic("Selection Scene");	
