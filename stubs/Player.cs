@@ -43,7 +43,7 @@ public static class Player {
 		public bool done;
 	}
 
-	public static double time { get { return frame * (double)dt; } }
+	static double time { get { return frame * (double)dt; } }
 	internal static string sceneName { get { return scenes[loadedLevel].Key; } }
 
 	public static void Print(string line) {

@@ -268,9 +268,10 @@ namespace UnityEngine {
 
 	[RequireComponent(typeof(Renderer))]
 	public class ParticleSystem : Component {
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; Debug.Log("particles " + name); }
-		public void Stop() { isPlaying = false; }
+		public void Play() { Debug.Log("particles " + name); }
+
+		// Nothing to stop: playing only prints.
+		public void Stop() { }
 	}
 
 	public class Renderer : Component {
@@ -279,13 +280,11 @@ namespace UnityEngine {
 
 	public class MeshRenderer : Renderer { }
 
-	// Sized from the object's sprite (its bounds times the object's scale), else from size.
+	// Sized from the object's sprite: its bounds times the object's scale.
 	public class BoxCollider : Component {
-		public Vector3 size = Vector3.one;
-
 		internal bool Contains(Vector3 point) {
 			var sprite = GetComponent<tk2dSprite>();
-			Vector3 box = sprite ? sprite.GetBounds().size : size;
+			Vector3 box = sprite ? sprite.GetBounds().size : Vector3.zero;
 			Vector3 centre = transform.position;
 			return Math.Abs(point.x - centre.x) <= Math.Abs(box.x * transform.localScale.x) / 2
 				&& Math.Abs(point.y - centre.y) <= Math.Abs(box.y * transform.localScale.y) / 2;
