@@ -66,11 +66,12 @@ public abstract class GameTest {
 		Player.Up();
 	}
 
-	// Holds the tool's tip (a child) on the point.
-	static void Hold(string tool, string tip, float x, float y) {
+	// Holds the tool's tip (a child) on the point; gives the tip's offset from the tool.
+	static Vector3 Hold(string tool, string tip, float x, float y) {
 		Vector3 offset = At(tip) - At(tool);
 		Player.Down(tool);
 		Player.Move(x - offset.x, y - offset.y);
+		return offset;
 	}
 
 	protected static void Spray(float x, float y) {
@@ -92,8 +93,7 @@ public abstract class GameTest {
 	// Picks the item with the tweezer's tip and drops it on the tray.
 	protected static void Tweeze(string item) {
 		Vector3 at = At(item);
-		Hold("tweezer", "rectSpr", at.x, at.y);
-		Vector3 offset = At("rectSpr") - At("tweezer");
+		Vector3 offset = Hold("tweezer", "rectSpr", at.x, at.y);
 		Player.Move(-1.2f - offset.x, -3.1f - offset.y);
 		Player.Up();
 		Player.Wait(0.4f);
