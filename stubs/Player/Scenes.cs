@@ -1,5 +1,5 @@
 // Stands in for the game's Unity scenes 0..7, which are not written: for each scene index it builds
-// the blank placeholder objects that the scripts look up by name (shared/scenes.md), with the
+// the blank placeholder objects that the scripts look up by name, with the
 // components they take from them, wired as the inspector would wire them. Nothing more.
 // The screen is 480x800 portrait: world x -2.4..2.4, y -4..4.
 using UnityEngine;
