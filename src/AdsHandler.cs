@@ -311,7 +311,7 @@ public class AdsHandler
 				InitializeAdmobBanner ();
 				InitializeAdmobInterstitial ();
 				InitializeFlurry ();
-				loadAndroidNative ();
+				if (Application.platform == RuntimePlatform.Android) loadAndroidNative ();
 				StartGoogleAnalyticSession ();
 		}
 
@@ -345,8 +345,8 @@ public class AdsHandler
 		{
 		
 				// The banner is created, loaded and hidden at once; it only appears after
-				// VisibleAdmob. Only the Android Admob ids are used here.
-				banner = new BannerView (lcGPAdmobBanner, AdSize.Banner, AdPosition.Top);
+				// VisibleAdmob. An iPhone build uses the iOS Admob ids, any other the Android ones.
+				banner = new BannerView (Application.platform == RuntimePlatform.IPhonePlayer ? lcIPAdmobBanner : lcGPAdmobBanner, AdSize.Banner, AdPosition.Top);
 				banner.LoadAd (createAdRequest ());
 				banner.Hide();
              	
@@ -355,8 +355,9 @@ public class AdsHandler
 		public void InitializeAdmobInterstitial ()
 		{
 				// Each call replaces the previous InterstitialAd, so a show before this load
-				// finishes has nothing ready to display.
-				interstitial = new InterstitialAd (lcGPAdmobIntstl);
+				// finishes has nothing ready to display. The replaced one is destroyed first.
+				if (interstitial != null) interstitial.Destroy ();
+				interstitial = new InterstitialAd (Application.platform == RuntimePlatform.IPhonePlayer ? lcIPAdmobIntstl : lcGPAdmobIntstl);
 				interstitial.LoadAd (createAdRequest ());
 		}
 		
@@ -390,26 +391,29 @@ public class AdsHandler
 	
 		void InitializeFlurry ()
 		{
-				FlurryAgent.Instance.onStartSession (lcGPFlurry);
+				FlurryAgent.Instance.onStartSession (Application.platform == RuntimePlatform.IPhonePlayer ? lcIPFlurry : lcGPFlurry);
 		}
 		//****************CalL Native Android Functions**********
 
 		public void ShowLeadboltAlert ()
 		{
 				// The Java object is looked up again before each native call, so obj is always set
-				// when Call runs.
+				// when Call runs. The native calls run on Android only.
+				if (Application.platform != RuntimePlatform.Android) return;
 				loadAndroidNative ();
 				obj.Call ("showAlert",lcGPLbAlert);
 		}
 		
 		public void ShowLeadboltInterstitial ()
 		{
+				if (Application.platform != RuntimePlatform.Android) return;
 				loadAndroidNative ();
 				obj.Call ("showLeadBoltInterstitial",lcGPLbIntstl);
 		}
 		
 		public void CheckInstalledApp (string AppPackage)
 		{
+				if (Application.platform != RuntimePlatform.Android) return;
 				loadAndroidNative ();
 				obj.Call ("CheckInstalledApp",AppPackage);
 		}

@@ -87,9 +87,8 @@ public class MainMenu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(Application.platform == RuntimePlatform.Android){
-			// GetKey is true on every frame the key is held, so the native alert call repeats
-			// while Escape is down.
-			if(Input.GetKey(KeyCode.Escape)){	
+			// GetKeyDown is true only on the frame the key goes down, so one press asks once.
+			if(Input.GetKeyDown(KeyCode.Escape)){	
 				Debug.Log("hiiiii");
 				AdsHandler.Instance.loadAndroidNative();
 				// The native side is given this object's name and method, "MainMenu" and

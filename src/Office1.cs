@@ -44,7 +44,7 @@ public class Office1 : MonoBehaviour {
 	void Update () {
 
 		// Back button
-		if (Application.platform == RuntimePlatform.Android && Input.GetKey (KeyCode.Escape))
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown (KeyCode.Escape))
 		{
 			Debug.Log("hiiiii");
 			Application.LoadLevel(2);
@@ -108,10 +108,10 @@ public class Office1 : MonoBehaviour {
 				GameObject.Find("happyEnding").particleSystem.Play();
 				GameObject.Find("level_complete").GetComponent<AudioSource>().Play();
 				
-				// Completing the room raises the stored unlock level by one, and this is what
-				// unlocks the following room.
+				// Completing the room raises the stored unlock level to at least 2, and this is
+				// what unlocks the following room; a replay leaves a higher level as it is.
 				int temp = PlayerPrefs.GetInt("unlockScene",0);
-				temp++;
+				if(temp < 2) temp++;
 				PlayerPrefs.SetInt("unlockScene",temp);
 				
 				StartCoroutine(stageCompleted());

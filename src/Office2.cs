@@ -53,7 +53,7 @@ public class Office2 : MonoBehaviour {
 	void Update () {
 
 		// Back button
-		if (Application.platform == RuntimePlatform.Android && Input.GetKey (KeyCode.Escape))
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown (KeyCode.Escape))
 		{
 			Debug.Log("hiiiii");
 			Application.LoadLevel(2);
@@ -120,7 +120,7 @@ public class Office2 : MonoBehaviour {
 			GameObject.Find("level_complete").GetComponent<AudioSource>().Play();
 			
 			int temp = PlayerPrefs.GetInt("unlockScene",0);
-			temp++;
+			if(temp < 1) temp++;
 			PlayerPrefs.SetInt("unlockScene",temp);
 			
 			StartCoroutine(stageCompleted());

@@ -47,9 +47,8 @@ public class Office3 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true on every frame the key is held, so LoadLevel may be called more than once
-		// before the scene changes.
-		if(Application.platform==RuntimePlatform.Android && Input.GetKey(KeyCode.Escape)){
+		// GetKeyDown is true only on the frame the key goes down, so one press loads once.
+		if(Application.platform==RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape)){
 			Debug.Log("hiiiii");
 			Application.LoadLevel(2);
 		}
@@ -132,8 +131,9 @@ public class Office3 : MonoBehaviour {
 					GameObject.Find("happyEnding").particleSystem.Play();
 					GameObject.Find("level_complete").GetComponent<AudioSource>().Play();
 					int currentScene = PlayerPrefs.GetInt("unlockScene",0);
-					currentScene++;
-					// Moving "unlockScene" up by one unlocks the next level.
+					if(currentScene < 3) currentScene++;
+					// Moving "unlockScene" up to 3 unlocks the next level; a replay leaves a higher
+					// value as it is.
 					PlayerPrefs.SetInt("unlockScene",currentScene);
 					Debug.Log("scene lock value"+PlayerPrefs.GetInt("unlockScene",0));
 					StartCoroutine(stageCompleted());

@@ -42,7 +42,7 @@ public class Office4 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Application.platform==RuntimePlatform.Android && Input.GetKey(KeyCode.Escape)){
+		if(Application.platform==RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape)){
 			Debug.Log("hiiiii");
 			Application.LoadLevel(2);
 		}
@@ -105,8 +105,9 @@ public class Office4 : MonoBehaviour {
 					GameObject.Find("happyEnding").particleSystem.Play();
 					GameObject.Find("level_complete").GetComponent<AudioSource>().Play();
 					int currentScene = PlayerPrefs.GetInt("unlockScene",0);
-					// Moving the saved unlock value up by one opens the next level.
-					currentScene++;
+					// Moving the saved unlock value up to 4 opens the next level; a replay
+					// leaves a higher value as it is.
+					if(currentScene < 4) currentScene++;
 					PlayerPrefs.SetInt("unlockScene",currentScene);
 					StartCoroutine(stageCompleted());
 					AdsController.ShowChartboostManually();

@@ -55,7 +55,7 @@ public class Office5 : MonoBehaviour {
 	
 	void Update () {
 		if(Application.platform == RuntimePlatform.Android) {
-			if(Input.GetKey(KeyCode.Escape)) {
+			if(Input.GetKeyDown(KeyCode.Escape)) {
 				Debug.Log("hiiiii");
 				Application.LoadLevel(2);
 			}
@@ -151,10 +151,8 @@ public class Office5 : MonoBehaviour {
 				if(patchObj.transform.position.y > (-0.6664632f)) {
 					if(patchObj.transform.position.x < (-0.492493f)) {
 						if(patchObj.transform.position.y < (-0.1153346f)) {
-							// This passes while any one patch is still missing, so a patch already
-							// applied can fire its stars and dialog again if patchObj stays over
-							// it.
-							if(!GameManager.Instance.isPatch1 || !GameManager.Instance.isPatch2 || !GameManager.Instance.isPatch3) {
+							// Each patch fires its stars and dialog once, when it is first applied.
+							if(!GameManager.Instance.isPatch1) {
 								GameObject.Find("patch1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
 								GameObject.Find("stars").transform.position = GameObject.Find("patch1").transform.position;
 								GameObject.Find("stars").particleSystem.Play();
@@ -173,7 +171,7 @@ public class Office5 : MonoBehaviour {
 				if(patchObj.transform.position.y > (-1.508465f)) {
 					if(patchObj.transform.position.x < (-0.4924929f)) {
 						if(patchObj.transform.position.y < (-0.9420276f)) {
-							if(!GameManager.Instance.isPatch1 || !GameManager.Instance.isPatch2 || !GameManager.Instance.isPatch3) {
+							if(!GameManager.Instance.isPatch2) {
 								GameObject.Find("starSound").GetComponent<AudioSource>().Play();
 								GameObject.Find("patch2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
 								GameObject.Find("stars").transform.position = GameObject.Find("patch2").transform.position;
@@ -192,7 +190,7 @@ public class Office5 : MonoBehaviour {
 				if(patchObj.transform.position.y > (-1.110428f)) {
 					if(patchObj.transform.position.x < (0.1811089f)) {
 						if(patchObj.transform.position.y < (-0.4827538f)) {
-							if(!GameManager.Instance.isPatch1 || !GameManager.Instance.isPatch2 || !GameManager.Instance.isPatch3) {
+							if(!GameManager.Instance.isPatch3) {
 								GameObject.Find("starSound").GetComponent<AudioSource>().Play();
 								GameObject.Find("patch3").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
 								GameObject.Find("stars").transform.position = GameObject.Find("patch3").transform.position;

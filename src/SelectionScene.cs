@@ -17,7 +17,7 @@ public class SelectionScene : MonoBehaviour {
 	
 	void Update () {
 		if(Application.platform == RuntimePlatform.Android) {
-			if(Input.GetKey(KeyCode.Escape)) {
+			if(Input.GetKeyDown(KeyCode.Escape)) {
 				Debug.Log("hiiiii");
 				// bgSound is destroyed before going back to scene 1, the same as the home button
 				// in Office5.

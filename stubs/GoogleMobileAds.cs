@@ -43,5 +43,7 @@ namespace GoogleMobileAds.Api {
 		public void LoadAd(AdRequest request) { Debug.Log("ads admob loadInterstitial " + adUnitId); }
 
 		public void Show() { Debug.Log("ads admob showInterstitial " + adUnitId); }
+
+		public void Destroy() { Debug.Log("ads admob destroyInterstitial " + adUnitId); }
 	}
 }

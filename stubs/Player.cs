@@ -32,6 +32,7 @@ public static class Player {
 	internal static Vector3 mouse;
 	internal static bool pressed, released;
 	internal static KeyCode? key;
+	internal static bool keyDown;
 	static bool held;
 	static GameObject mouseTarget;
 
@@ -67,6 +68,7 @@ public static class Player {
 		key = null;
 		pressed = released = held = Quit = false;
 		mouseTarget = null;
+		Application.platform = RuntimePlatform.Android;
 		UnityEngine.Random.generator = new System.Random(1);
 	}
 
@@ -149,10 +151,13 @@ public static class Player {
 		Up();
 	}
 
-	// Held one frame.
-	public static void Key(KeyCode code) {
-		key = code;
-		Frame();
+	// Held for the frames given, one by default; only the first is a key-down.
+	public static void Key(KeyCode code, int frames = 1) {
+		for (int i = 0; i < frames && !Quit; i++) {
+			key = code;
+			keyDown = i == 0;
+			Frame();
+		}
 	}
 
 	// Yes to the open alert: its method is sent, with an empty string, to the object it names.
@@ -192,7 +197,7 @@ public static class Player {
 				case "move": Move(Number(w[1]), Number(w[2])); break;
 				case "up": Up(); break;
 				case "click": Click(w[1]); break;
-				case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); break;
+				case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1]), w.Length > 2 ? (int)Number(w[2]) : 1); break;
 				case "confirm": Confirm(); break;
 				case "show": Print(Show(w[1])); break;
 				case "prefs":

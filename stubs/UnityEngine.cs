@@ -188,14 +188,13 @@ namespace UnityEngine {
 
 	public enum KeyCode { Escape }
 
-	public enum RuntimePlatform { Android }
+	public enum RuntimePlatform { Android, IPhonePlayer }
 
 	public static class Input {
 		public static Vector3 mousePosition { get { return Player.mouse; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Player.pressed; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && Player.released; }
-		public static bool GetKey(KeyCode key) { return Player.key == key; }
-		public static bool GetKeyDown(KeyCode key) { return Player.key == key; }
+		public static bool GetKeyDown(KeyCode key) { return Player.key == key && Player.keyDown; }
 	}
 
 	public static class Screen {
@@ -218,8 +217,8 @@ namespace UnityEngine {
 	}
 
 	public static class Application {
-		// The game's target: the Back-key paths run only there.
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+		// The game's target, Android unless a test sets another: the Back-key paths run only there.
+		public static RuntimePlatform platform { get; set; }
 		public static string loadedLevelName { get { return Player.sceneName; } }
 		public static void LoadLevel(int index) { Player.pendingLoad = index; }
 		public static void OpenURL(string url) { Debug.Log("open " + url); }

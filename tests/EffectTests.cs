@@ -73,6 +73,18 @@ public class EffectTests : GameTest {
 			Player.Load(0);
 			Player.Frame();
 		})));
+
+		// An iPhone build starts the networks with the iOS ids and makes no native Android call.
+		Player.Reset();
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		ads.FirstTimeFlag = false;
+		Player.Load(0);
+		Player.Frame();
+		Player.Load(4);
+		Player.Frame();
+		Assert.Equal(1, Logged("ads admob loadBanner YOUR_IOS_ADMOB_BANNER_ID"));
+		Assert.Equal(1, Logged("ads admob loadInterstitial YOUR_IOS_ADMOB_INTERSTITIAL_ID"));
+		Assert.Equal(0, Logged("LOAD ECLIPSE JAR FILE"));
 	}
 
 	[Fact]

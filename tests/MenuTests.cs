@@ -58,9 +58,9 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void BackOnTheMenuAsksAndConfirmQuits() {
+	public void BackOnTheMenuAsksOnceWhileHeldAndConfirmQuits() {
 		Launch();
-		Player.Key(KeyCode.Escape);
+		Player.Key(KeyCode.Escape, 3);
 		Assert.Equal(1, Logged("alert Are you sure you want to exit ?"));
 		Assert.False(Player.Quit);
 		Player.Confirm();

@@ -4,53 +4,65 @@ using Xunit;
 public class OfficeTests : GameTest {
 
 	[Fact]
-	public void Scene3PlayedToItsEndRaisesUnlockOnlyOnceUnlocked() {
+	public void Scene3PlayedToItsEndRaisesUnlockOnlyOnceUnlockedAndNotOnAReplay() {
 		LockedThenUnlocked(3, 1);
-		Tap("vase2", "lampCover", "chair", "paperBucket", "picture");
-		Drag("glasses", 1.55f, 0.7f);
-		Spray(-2.0f, 1.35f);
-		Rub(10);
-		Basket();
-		for (int i = 1; i <= 16; i++) Bin("paperBall" + i);
-		Player.Wait(4);
-		Assert.Equal(2, PlayerPrefs.GetInt("unlockScene"));
+		for (int round = 1; round <= 2; round++) {
+			Tap("vase2", "lampCover", "chair", "paperBucket", "picture");
+			Drag("glasses", 1.55f, 0.7f);
+			Spray(-2.0f, 1.35f);
+			Rub(10);
+			Basket();
+			for (int i = 1; i <= 16; i++) Bin("paperBall" + i);
+			Player.Wait(4);
+			Assert.Equal(2, PlayerPrefs.GetInt("unlockScene"));
+			Player.Load(3);
+			Player.Wait(0.1f);
+		}
 	}
 
 	[Fact]
-	public void Scene4PlayedToItsEndRaisesUnlockAndItsHomeButtonWaitsForTheDialog() {
+	public void Scene4PlayedToItsEndRaisesUnlockButNotOnAReplayAndItsHomeButtonWaitsForTheDialog() {
 		Level(4, 0);
-		Tap("vase1", "picture", "chair");
-		Spray(0, 0.5f);
-		Drag("books", 0, 2.2f);
-		Rub(11);
-		Basket();
-		for (int i = 1; i <= 8; i++) Bin("paperBall" + i);
-		Player.Wait(4);
-		Assert.Equal(1, PlayerPrefs.GetInt("unlockScene"));
-		Player.Click("home");
-		Assert.Equal("Office2", Scene);
-		Player.Wait(3);
-		Player.Click("home");
-		Assert.Equal("MainMenu", Scene);
+		for (int round = 1; round <= 2; round++) {
+			Player.Load(4);
+			Player.Wait(0.1f);
+			Tap("vase1", "picture", "chair");
+			Spray(0, 0.5f);
+			Drag("books", 0, 2.2f);
+			Rub(11);
+			Basket();
+			for (int i = 1; i <= 8; i++) Bin("paperBall" + i);
+			Player.Wait(4);
+			Assert.Equal(1, PlayerPrefs.GetInt("unlockScene"));
+			Player.Click("home");
+			Assert.Equal("Office2", Scene);
+			Player.Wait(3);
+			Player.Click("home");
+			Assert.Equal("MainMenu", Scene);
+		}
 	}
 
 	[Fact]
-	public void Scene5PlayedToItsEndRaisesUnlockAndRestartOpensTheSelection() {
+	public void Scene5PlayedToItsEndRaisesUnlockButNotOnAReplayAndRestartOpensTheSelection() {
 		LockedThenUnlocked(5, 2);
-		Tap("vase1", "vase2", "watch", "recvr");
-		Spray(-1.35f, 1.95f);
-		Drag("books", -0.1f, 0.1f);
-		Rub(7);
-		Basket();
-		for (int i = 1; i <= 8; i++) Bin("paperBall" + i);
-		Player.Wait(7);
-		Assert.Equal(3, PlayerPrefs.GetInt("unlockScene"));
-		Player.Click("restart");
-		Assert.Equal("LevelSelection", Scene);
+		for (int round = 1; round <= 2; round++) {
+			Tap("vase1", "vase2", "watch", "recvr");
+			Spray(-1.35f, 1.95f);
+			Drag("books", -0.1f, 0.1f);
+			Rub(7);
+			Basket();
+			for (int i = 1; i <= 8; i++) Bin("paperBall" + i);
+			Player.Wait(7);
+			Assert.Equal(3, PlayerPrefs.GetInt("unlockScene"));
+			Player.Click("restart");
+			Assert.Equal("LevelSelection", Scene);
+			Player.Load(5);
+			Player.Wait(0.1f);
+		}
 	}
 
 	[Fact]
-	public void Scene6OneBallShortDoesNotEndAndTheLastBallEndsIt() {
+	public void Scene6OneBallShortDoesNotEndTheLastBallEndsItAndAReplayKeepsTheUnlock() {
 		LockedThenUnlocked(6, 3);
 		Spray(1.8f, 0.76f);
 		Rub(5);
@@ -61,6 +73,17 @@ public class OfficeTests : GameTest {
 		Assert.Equal(0, Logged("sound level_complete"));
 		Bin("paperBall14");
 		Player.Wait(4);
+		Assert.Equal(4, PlayerPrefs.GetInt("unlockScene"));
+
+		// Played again once the last room is open, the room leaves the unlock value as it is.
+		Player.Load(6);
+		Player.Wait(0.1f);
+		Spray(1.8f, 0.76f);
+		Rub(5);
+		Basket();
+		for (int i = 1; i <= 14; i++) Bin("paperBall" + i);
+		Player.Wait(4);
+		Assert.Equal(2, Logged("sound level_complete"));
 		Assert.Equal(4, PlayerPrefs.GetInt("unlockScene"));
 	}
 
@@ -108,7 +131,7 @@ public class OfficeTests : GameTest {
 		GameManager.Instance.isSprayDone = GameManager.Instance.isPatch1 = GameManager.Instance.b_IsDialogClicked = GameManager.Instance.isDialogVisible = true;
 		Level(4, 0);
 		Assert.False(GameManager.Instance.isSprayDone || GameManager.Instance.isPatch1 || GameManager.Instance.b_IsDialogClicked || GameManager.Instance.isDialogVisible);
-		Player.Key(KeyCode.Escape);
+		Player.Key(KeyCode.Escape, 3);
 		Assert.Equal("LevelSelection", Scene);
 	}
 
