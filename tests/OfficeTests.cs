@@ -24,8 +24,6 @@ public class OfficeTests : GameTest {
 	public void Scene4PlayedToItsEndRaisesUnlockButNotOnAReplayAndItsHomeButtonWaitsForTheDialog() {
 		Level(4, 0);
 		for (int round = 1; round <= 2; round++) {
-			Player.Load(4);
-			Player.Wait(0.1f);
 			Tap("vase1", "picture", "chair");
 			Spray(0, 0.5f);
 			Drag("books", 0, 2.2f);
@@ -39,6 +37,8 @@ public class OfficeTests : GameTest {
 			Player.Wait(3);
 			Player.Click("home");
 			Assert.Equal("MainMenu", Scene);
+			Player.Load(4);
+			Player.Wait(0.1f);
 		}
 	}
 
@@ -64,27 +64,23 @@ public class OfficeTests : GameTest {
 	[Fact]
 	public void Scene6OneBallShortDoesNotEndTheLastBallEndsItAndAReplayKeepsTheUnlock() {
 		LockedThenUnlocked(6, 3);
-		Spray(1.8f, 0.76f);
-		Rub(5);
-		Basket();
-		for (int i = 1; i <= 13; i++) Bin("paperBall" + i);
-		Player.Wait(4);
-		Assert.Equal(3, PlayerPrefs.GetInt("unlockScene"));
-		Assert.Equal(0, Logged("sound level_complete"));
-		Bin("paperBall14");
-		Player.Wait(4);
-		Assert.Equal(4, PlayerPrefs.GetInt("unlockScene"));
-
-		// Played again once the last room is open, the room leaves the unlock value as it is.
-		Player.Load(6);
-		Player.Wait(0.1f);
-		Spray(1.8f, 0.76f);
-		Rub(5);
-		Basket();
-		for (int i = 1; i <= 14; i++) Bin("paperBall" + i);
-		Player.Wait(4);
-		Assert.Equal(2, Logged("sound level_complete"));
-		Assert.Equal(4, PlayerPrefs.GetInt("unlockScene"));
+		for (int round = 1; round <= 2; round++) {
+			int unlock = PlayerPrefs.GetInt("unlockScene");
+			Player.Log.Clear();
+			Spray(1.8f, 0.76f);
+			Rub(5);
+			Basket();
+			for (int i = 1; i <= 13; i++) Bin("paperBall" + i);
+			Player.Wait(4);
+			Assert.Equal(unlock, PlayerPrefs.GetInt("unlockScene"));
+			Assert.Equal(0, Logged("sound level_complete"));
+			Bin("paperBall14");
+			Player.Wait(4);
+			Assert.Equal(1, Logged("sound level_complete"));
+			Assert.Equal(4, PlayerPrefs.GetInt("unlockScene"));
+			Player.Load(6);
+			Player.Wait(0.1f);
+		}
 	}
 
 	[Fact]
