@@ -65,10 +65,10 @@ public class Office5 : MonoBehaviour {
 		if(PlayerPrefs.GetInt("unlockScene", 0) > 3 && !isLevelComplete) {
 			for(int i = 0; i < 4; i++) {
 				GameObject obj = (GameObject)paperBallObjects[i];
-				if(obj.transform.position.x > (-2.338852f)) {
-					if(obj.transform.position.y > (-3.206372f)) {
-						if(obj.transform.position.x < (-0.7823966f)) {
-							if(obj.transform.position.y < (-2.635196f)) {
+				if(obj.transform.position.x > -2.338852f) {
+					if(obj.transform.position.y > -3.206372f) {
+						if(obj.transform.position.x < -0.7823966f) {
+							if(obj.transform.position.y < -2.635196f) {
 								// A tag below 100 means the item is still in play; adding 100
 								// marks it as taken, so a ball counts only once, e.g. tag "3"
 								// becomes "103".
@@ -105,7 +105,7 @@ public class Office5 : MonoBehaviour {
 										// Parenting to rectSpr makes the picked item follow the
 										// tweezer until it is dropped on the tray.
 										sprite.transform.parent = rectSpr.transform;
-										iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", (float)(-1.64), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
+										iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", -1.64f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 										GameObject.Find("item_complete").GetComponent<AudioSource>().Play();
 										StartCoroutine(changeExpression());
 									}
@@ -118,10 +118,10 @@ public class Office5 : MonoBehaviour {
 			if(trayVisiblel) {
 				for(int j = 0; j < 7; j++) {
 					GameObject obj = (GameObject)tweezerObjects[j];
-					if(obj.transform.position.x > (-2.156698)) {
-						if(obj.transform.position.y > (-3.517804f)) {
-							if(obj.transform.position.x < (-0.2138225f)) {
-								if(obj.transform.position.y < (-2.780851f)) {
+					if(obj.transform.position.x > -2.156698) {
+						if(obj.transform.position.y > -3.517804f) {
+							if(obj.transform.position.x < -0.2138225f) {
+								if(obj.transform.position.y < -2.780851f) {
 									// A tag above 100 marks the carried item; objPlaced stops a
 									// second placement in the frames before postTrayMove clears
 									// it.
@@ -137,7 +137,7 @@ public class Office5 : MonoBehaviour {
 										if(obj.transform.name == "tweezerObj1" || obj.transform.name == "tweezerObj2") {
 											obj.transform.position = new Vector2(-1.161052f, -2.812548f);	
 										}
-										iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", (float)(-4.64), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
+										iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", -4.64f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 										objPlaced = true;
 										StartCoroutine(postTrayMove(obj));
 									}
@@ -147,10 +147,10 @@ public class Office5 : MonoBehaviour {
 					}
 				} 
 			}
-			if(patchObj.transform.position.x > (-1.013003f)) {
-				if(patchObj.transform.position.y > (-0.6664632f)) {
-					if(patchObj.transform.position.x < (-0.492493f)) {
-						if(patchObj.transform.position.y < (-0.1153346f)) {
+			if(patchObj.transform.position.x > -1.013003f) {
+				if(patchObj.transform.position.y > -0.6664632f) {
+					if(patchObj.transform.position.x < -0.492493f) {
+						if(patchObj.transform.position.y < -0.1153346f) {
 							// Each patch fires its stars and dialog once, when it is first applied.
 							if(!GameManager.Instance.isPatch1) {
 								GameObject.Find("patch1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
@@ -167,10 +167,10 @@ public class Office5 : MonoBehaviour {
 					}
 				}
 			}
-			if(patchObj.transform.position.x > (-1.150785f)) {
-				if(patchObj.transform.position.y > (-1.508465f)) {
-					if(patchObj.transform.position.x < (-0.4924929f)) {
-						if(patchObj.transform.position.y < (-0.9420276f)) {
+			if(patchObj.transform.position.x > -1.150785f) {
+				if(patchObj.transform.position.y > -1.508465f) {
+					if(patchObj.transform.position.x < -0.4924929f) {
+						if(patchObj.transform.position.y < -0.9420276f) {
 							if(!GameManager.Instance.isPatch2) {
 								GameObject.Find("starSound").GetComponent<AudioSource>().Play();
 								GameObject.Find("patch2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
@@ -186,10 +186,10 @@ public class Office5 : MonoBehaviour {
 					}
 				}
 			}
-			if(patchObj.transform.position.x > (-0.2169285f)) {
-				if(patchObj.transform.position.y > (-1.110428f)) {
-					if(patchObj.transform.position.x < (0.1811089f)) {
-						if(patchObj.transform.position.y < (-0.4827538f)) {
+			if(patchObj.transform.position.x > -0.2169285f) {
+				if(patchObj.transform.position.y > -1.110428f) {
+					if(patchObj.transform.position.x < 0.1811089f) {
+						if(patchObj.transform.position.y < -0.4827538f) {
 							if(!GameManager.Instance.isPatch3) {
 								GameObject.Find("starSound").GetComponent<AudioSource>().Play();
 								GameObject.Find("patch3").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
@@ -228,15 +228,15 @@ public class Office5 : MonoBehaviour {
 	/// </summary>
 	IEnumerator stageCompleted() {
 		yield return new WaitForSeconds(2f);
-		iTween.MoveTo(GameObject.Find("basket"), iTween.Hash("x", (float)(-4.4), "time", (float)(0.1), "easeType", iTween.EaseType.linear));
-		iTween.MoveTo(GameObject.Find("toolbar"), iTween.Hash("x", (float)(5.06), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
-		iTween.MoveTo(GameObject.Find("toolBox"), iTween.Hash("x", (float)(5.06), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("basket"), iTween.Hash("x", -4.4f, "time", 0.1f, "easeType", iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("toolbar"), iTween.Hash("x", 5.06f, "time", 0.5f, "easeType", iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("toolBox"), iTween.Hash("x", 5.06f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 		GameManager.Instance.isDialogVisible = true;
 		GameObject.Find("expressions").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("expressions").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("_0032_expression-3"));
-		iTween.MoveTo(GameObject.Find("home"), iTween.Hash("y", (float)(-3.4), "time", (float)(0.5), "easeType", iTween.EaseType.easeInOutElastic));
-		iTween.MoveTo(GameObject.Find("fb"), iTween.Hash("y", (float)(-3.4), "time", (float)(0.6), "easeType", iTween.EaseType.easeInOutElastic));
-		iTween.MoveTo(GameObject.Find("restart"), iTween.Hash("y", (float)(-3.4), "time", (float)(0.7), "easeType", iTween.EaseType.easeInOutElastic));
-		iTween.MoveTo(GameObject.Find("capture"), iTween.Hash("y", (float)(-3.4), "time", (float)(0.8), "easeType", iTween.EaseType.easeInOutElastic));
+		iTween.MoveTo(GameObject.Find("home"), iTween.Hash("y", -3.4f, "time", 0.5f, "easeType", iTween.EaseType.easeInOutElastic));
+		iTween.MoveTo(GameObject.Find("fb"), iTween.Hash("y", -3.4f, "time", 0.6f, "easeType", iTween.EaseType.easeInOutElastic));
+		iTween.MoveTo(GameObject.Find("restart"), iTween.Hash("y", -3.4f, "time", 0.7f, "easeType", iTween.EaseType.easeInOutElastic));
+		iTween.MoveTo(GameObject.Find("capture"), iTween.Hash("y", -3.4f, "time", 0.8f, "easeType", iTween.EaseType.easeInOutElastic));
 		GameObject.Find("toolBox").SetActive(false);
 		yield return new WaitForSeconds(3f);
 		GameManager.Instance.isDialogVisible = false;
@@ -274,27 +274,27 @@ public class Office5 : MonoBehaviour {
 		obj.renderer.sortingOrder = 5;
 		yield return new WaitForSeconds(0.1f);
 		GameObject.Find("item_trash").GetComponent<AudioSource>().Play();
-		iTween.RotateTo(obj, iTween.Hash("z", (float)(700), "speed", (float)(80), "time", (float)(1f)));
-		iTween.MoveTo(obj, iTween.Hash("x", (float)(-1.538066), "y", (float)(-2.109138), "time", (float)(1f)));
+		iTween.RotateTo(obj, iTween.Hash("z", 700f, "speed", 80f, "time", 1f));
+		iTween.MoveTo(obj, iTween.Hash("x", -1.538066f, "y", -2.109138f, "time", 1f));
 		yield return new WaitForSeconds(1.1f);
 		GameObject.Find("starSound").GetComponent<AudioSource>().Play();
 		GameObject.Find("stars").transform.position = obj.transform.position;
 		GameObject.Find("stars").particleSystem.Play();
-		iTween.MoveTo(obj, iTween.Hash("x", (float)(-1.538066), "y", (float)(-7.282815), "time", (float)(1.5f)));
+		iTween.MoveTo(obj, iTween.Hash("x", -1.538066f, "y", -7.282815f, "time", 1.5f));
 		// The basket is sent away and the tools come back only after the fourth ball.
 		pickObj++;
 		if(pickObj == 4) {
 			yield return new WaitForSeconds(1f);
-			iTween.MoveTo(GameObject.Find("basket"), iTween.Hash("x", (float)(-4.4), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
+			iTween.MoveTo(GameObject.Find("basket"), iTween.Hash("x", -4.4f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 			yield return new WaitForSeconds(0.5f);
 			// The toolbar is not brought back if the level has already ended in the meantime.
 			if(!isLevelComplete) {
-				iTween.MoveTo(GameObject.Find("toolbar"), iTween.Hash("x", (float)(1.78), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
-				iTween.MoveTo(GameObject.Find("toolBox"), iTween.Hash("x", (float)(-0.02665539), "time", (float)(0.5), "easeType", iTween.EaseType.linear));	
+				iTween.MoveTo(GameObject.Find("toolbar"), iTween.Hash("x", 1.78f, "time", 0.5f, "easeType", iTween.EaseType.linear));
+				iTween.MoveTo(GameObject.Find("toolBox"), iTween.Hash("x", -0.02665539f, "time", 0.5f, "easeType", iTween.EaseType.linear));	
 			}
 			// A tray that was hidden for the basket comes back if an item is still being carried.
 			if(trayVisiblel) {
-				iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", (float)(-1.64), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
+				iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", -1.64f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 			}
 		}
 	}
@@ -332,13 +332,13 @@ public class Office5 : MonoBehaviour {
 			Destroy(GameObject.Find("basketBtn").GetComponent<tk2dButton>());
 			// Once all four balls are in, the basket does not come back.
 			if(pickObj != 4) {
-				iTween.MoveTo(GameObject.Find("toolbar"), iTween.Hash("x", (float)(5.06), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
-				iTween.MoveTo(GameObject.Find("toolBox"), iTween.Hash("x", (float)(5.06), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
+				iTween.MoveTo(GameObject.Find("toolbar"), iTween.Hash("x", 5.06f, "time", 0.5f, "easeType", iTween.EaseType.linear));
+				iTween.MoveTo(GameObject.Find("toolBox"), iTween.Hash("x", 5.06f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 				yield return new WaitForSeconds(0.5f);
-				iTween.MoveTo(GameObject.Find("basket"), iTween.Hash("x", (float)(-1.4), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
+				iTween.MoveTo(GameObject.Find("basket"), iTween.Hash("x", -1.4f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 				isBasketVisible = true;
 				if(trayVisiblel) {
-					iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", (float)(-4.64), "time", (float)(0.5), "easeType", iTween.EaseType.linear));
+					iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", -4.64f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 				}
 			}
 		}
