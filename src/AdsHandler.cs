@@ -104,7 +104,7 @@ public class AdsController : MonoBehaviour
 										// ShowAdmobInterstitial uses it; removing this leaves the
 										// previous (possibly already shown) interstitial.
 										AdsHandler.Instance.InitializeAdmobInterstitial ();
-										AdsHandler.Instance.ShowHeyzApp ();
+										AdsHandler.Instance.ShowHeyzap ();
 										AdsHandler.Instance.LastSceneAdsShuffle = !AdsHandler.Instance.LastSceneAdsShuffle;
 								} else {
 										AdsHandler.Instance.ShowAdmobInterstitial ();
@@ -146,7 +146,7 @@ public class AdsController : MonoBehaviour
 				// starts false. Each shown Heyzap also reloads the Admob interstitial.
 				if (AdsHandler.Instance.HeyzapAdsFlag) {
 						Debug.Log ("SHOW HEYZAP ********");
-						AdsHandler.Instance.ShowHeyzApp ();
+						AdsHandler.Instance.ShowHeyzap ();
 						AdsHandler.Instance.InitializeAdmobInterstitial ();
 						AdsHandler.Instance.HeyzapAdsFlag = !AdsHandler.Instance.HeyzapAdsFlag;
 				} else {
@@ -154,7 +154,7 @@ public class AdsController : MonoBehaviour
 				}
 		}
 		//................. This is to Display Admob Interstitial....
-		public static void ShowAdmobManullay ()
+		public static void ShowAdmobManually ()
 		{
 				// AdmobAdsFlag starts true, so the first call shows the interstitial loaded at
 				// start-up; later calls alternate between loading and showing.
@@ -186,7 +186,7 @@ public class AdsController : MonoBehaviour
 				if (AdsHandler.Instance.LastSceneAdsFlag) {
 						if (!AdsHandler.Instance.LastSceneAdsShuffle) {
 								AdsHandler.Instance.InitializeAdmobInterstitial ();
-								AdsHandler.Instance.ShowHeyzApp ();
+								AdsHandler.Instance.ShowHeyzap ();
 								AdsHandler.Instance.LastSceneAdsShuffle = !AdsHandler.Instance.LastSceneAdsShuffle;
 						} else {
 								AdsHandler.Instance.ShowAdmobInterstitial ();
@@ -306,7 +306,7 @@ public class AdsHandler
 		/// </summary>
 		public void InitializeAds ()
 		{
-				InitialzieHeyzap ();
+				InitializeHeyzap ();
 				InitializeChartboost ();
 				InitializeAdmobBanner ();
 				InitializeAdmobInterstitial ();
@@ -317,12 +317,12 @@ public class AdsHandler
 
 		#endregion
 	
-		void InitialzieHeyzap ()
+		void InitializeHeyzap ()
 		{
 				HeyzapAds.start (lcHeyzapPubId, HeyzapAds.FLAG_NO_OPTIONS);
 		}
 	
-		public void ShowHeyzApp ()
+		public void ShowHeyzap ()
 		{
 				HZInterstitialAd.show ("default");
 		}

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class CloudEffect : MonoBehaviour {
     bool twist;
-    float newPOsx;
-    float newPOsy;
+    float newPosX;
+    float newPosY;
 
     public float finalx = 3.559897f;
     public float finaly = 3.336352f;

@@ -35,7 +35,7 @@ public class MainMenu : MonoBehaviour {
         }
     }
 
-	IEnumerator papperBallObjects()
+	IEnumerator paperBallObjects()
 	{
 		// The counter only gives each ball a distinct name; it is never reset.
 		ballCounter++;
@@ -51,12 +51,12 @@ public class MainMenu : MonoBehaviour {
 		sprite.SortingOrder = 51;
 		iTween.ScaleTo(gm,iTween.Hash("x",1.0,"y",1f,"time",0.3f,"easeType",iTween.EaseType.linear));
 		iTween.MoveTo(gm,iTween.Hash("x",Random.Range(-2.50242f,2.510417f),"time",0.3f,"easeType",iTween.EaseType.linear));
-		StartCoroutine(postPaperBallGenrated(gm));
+		StartCoroutine(postPaperBallGenerated(gm));
 		// Restarts itself, so a new ball spawns every 1.5 seconds for as long as the menu lives.
-		StartCoroutine(papperBallObjects());
+		StartCoroutine(paperBallObjects());
 	}
 
-	IEnumerator postPaperBallGenrated(GameObject obj)
+	IEnumerator postPaperBallGenerated(GameObject obj)
 	{
 		yield return new WaitForSeconds(0.5f);
 		// Balls still high after half a second punch the title; lower ones punch the buttons.
@@ -82,7 +82,7 @@ public class MainMenu : MonoBehaviour {
 		yield return new WaitForSeconds(1);
 		iTween.ScaleTo(GameObject.Find("play"),iTween.Hash("x",1.0,"y",1f,"time",0.5f,"easeType",iTween.EaseType.easeInOutElastic));
 		iTween.ScaleTo(GameObject.Find("moreFun"),iTween.Hash("x",1.0,"y",1f,"time",0.5f,"easeType",iTween.EaseType.easeInOutElastic));
-		StartCoroutine(papperBallObjects());	
+		StartCoroutine(paperBallObjects());	
 	}
 	// Update is called once per frame
 	void Update () {

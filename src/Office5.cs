@@ -11,7 +11,7 @@ public class Office5 : MonoBehaviour {
 	ArrayList paperBallObjects;
 	public tk2dSprite rectSpr;
 	ArrayList tweezerObjects;
-	bool trayVisiblel = false;
+	bool trayVisible = false;
 	bool objPlaced = false;
 	int pickObj;
 	public GameObject button;
@@ -85,9 +85,9 @@ public class Office5 : MonoBehaviour {
 					}
 				}
 			}
-			// Only one tweezer item can be carried at a time; trayVisiblel stays true until
+			// Only one tweezer item can be carried at a time; trayVisible stays true until
 			// postTrayMove has hidden the placed item.
-			if(!trayVisiblel) {
+			if(!trayVisible) {
 				for(int j = 0; j < 7; j++) {
 					GameObject obj = (GameObject)tweezerObjects[j];
 					tk2dSprite sprite = obj.GetComponent<tk2dSprite>();
@@ -101,7 +101,7 @@ public class Office5 : MonoBehaviour {
 										GameObject.Find("eyeBrrows").GetComponent<tk2dSpriteAnimator>().Play();
 										obj.tag = "" + (int.Parse(obj.tag) + 100);
 										sprite.renderer.sortingOrder = 8;
-										trayVisiblel = true;
+										trayVisible = true;
 										// Parenting to rectSpr makes the picked item follow the
 										// tweezer until it is dropped on the tray.
 										sprite.transform.parent = rectSpr.transform;
@@ -115,7 +115,7 @@ public class Office5 : MonoBehaviour {
 					}
 				}
 			}
-			if(trayVisiblel) {
+			if(trayVisible) {
 				for(int j = 0; j < 7; j++) {
 					GameObject obj = (GameObject)tweezerObjects[j];
 					if(obj.transform.position.x > -2.156698) {
@@ -253,7 +253,7 @@ public class Office5 : MonoBehaviour {
 		GameObject.Find("stars").particleSystem.Play();
 		yield return new WaitForSeconds(0.3f);
 		obj.SetActive(false);
-		trayVisiblel = false;
+		trayVisible = false;
 		objPlaced = false;
 	}
 	
@@ -293,7 +293,7 @@ public class Office5 : MonoBehaviour {
 				iTween.MoveTo(GameObject.Find("toolBox"), iTween.Hash("x", -0.02665539f, "time", 0.5f, "easeType", iTween.EaseType.linear));	
 			}
 			// A tray that was hidden for the basket comes back if an item is still being carried.
-			if(trayVisiblel) {
+			if(trayVisible) {
 				iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", -1.64f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 			}
 		}
@@ -337,7 +337,7 @@ public class Office5 : MonoBehaviour {
 				yield return new WaitForSeconds(0.5f);
 				iTween.MoveTo(GameObject.Find("basket"), iTween.Hash("x", -1.4f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 				isBasketVisible = true;
-				if(trayVisiblel) {
+				if(trayVisible) {
 					iTween.MoveTo(GameObject.Find("tray"), iTween.Hash("x", -4.64f, "time", 0.5f, "easeType", iTween.EaseType.linear));
 				}
 			}

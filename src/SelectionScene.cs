@@ -10,7 +10,7 @@ public class SelectionScene : MonoBehaviour {
 		for(int i = 1; i < 6; i++) {
 			GameObject.Find("level" + i).GetComponent<Dialogbtn>().TouchDown_Click_Event_with_int_params += (level) => StartCoroutine(levelSelector(level));
 		}
-		AdsController.ShowAdmobManullay();
+		AdsController.ShowAdmobManually();
 		AdsHandler.Instance.VisibleAdmob();
 		AdsHandler.Instance.LogScreenGoogleAnalytic("Selection Scene");	
 	}

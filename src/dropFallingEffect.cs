@@ -9,8 +9,8 @@ public class dropFallingEffect : MonoBehaviour {
 	public float initialy;
 	public float time;
 	bool twist;
-	float newPOsx;
-	float newPOsy;
+	float newPosX;
+	float newPosY;
 
 	// Use this for initialization
 	void Start () {

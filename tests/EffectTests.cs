@@ -65,7 +65,7 @@ public class EffectTests : GameTest {
 		ads.HeyzapAdsFlag = false;
 		Assert.Equal(new[] { "-", "heyzap", "-", "heyzap" }, Enumerable.Range(0, 4).Select(i => Shown(AdsController.ShowHeyzapManually)));
 		ads.AdmobAdsFlag = true;
-		Assert.Equal(new[] { "admob", "-", "admob" }, Enumerable.Range(0, 3).Select(i => Shown(AdsController.ShowAdmobManullay)));
+		Assert.Equal(new[] { "admob", "-", "admob" }, Enumerable.Range(0, 3).Select(i => Shown(AdsController.ShowAdmobManually)));
 
 		ads.FirstSceneAdsFlag = false;
 		ads.FirstSceneAdsShuffle = false;
