@@ -14,7 +14,7 @@ public class Office1 : MonoBehaviour {
 	private bool isBasketVisible = false;
 	private ArrayList paperBallObjects;
 	private int pickObj = 0;
-	private float alphaVar9 = 0;
+	private float sprayProgress = 0;
 	private bool isLevelComplete;
 	private int callBackCounter;
 	private int hintCounter;
@@ -51,24 +51,24 @@ public class Office1 : MonoBehaviour {
 		}
 
 		if(PlayerPrefs.GetInt("unlockScene",0) > 0 && !isLevelComplete){
-			// The spray must stay inside this box for more than 100 frames, since alphaVar9 rises
+			// The spray must stay inside this box for more than 100 frames, since sprayProgress rises
 			// by 0.01 per frame and must pass 1. Leaving the box keeps the count, so the time can
 			// be spread out.
 			if(spray.transform.position.x  > -2.343506  && spray.transform.position.y > 0.963936 && spray.transform.position.x < -1.728989 && spray.transform.position.y < 1.73583 && !GameManager.Instance.isSprayDone){
-				if(alphaVar9 > 1){
+				if(sprayProgress > 1){
 					GameManager.Instance.isSprayDone = true;
 					GameObject.Find("sprayIndicator").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
 					GameObject.Find("starSound").GetComponent<AudioSource>().Play();
-					// Holding alphaVar9 at 1 keeps the spray step finished; the shared isSprayDone
+					// Holding sprayProgress at 1 keeps the spray step finished; the shared isSprayDone
 					// flag already blocks any further increase.
-					alphaVar9 = 1;
+					sprayProgress = 1;
 					GameObject.Find("stars").transform.position = GameObject.Find("vase2").transform.position;
 					GameObject.Find("stars").particleSystem.Play();
 					GameObject.Find("vase2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("vase2").GetComponent<tk2dSprite>().GetSpriteIdByName("_0054_vase-green"));
 					
 				}else{
 					
-					alphaVar9 = alphaVar9 + 0.01f;
+					sprayProgress = sprayProgress + 0.01f;
 				}
 				
 				
@@ -110,9 +110,9 @@ public class Office1 : MonoBehaviour {
 				
 				// Completing the room raises the stored unlock level to at least 2, and this is
 				// what unlocks the following room; a replay leaves a higher level as it is.
-				int temp = PlayerPrefs.GetInt("unlockScene",0);
-				if(temp < 2) temp++;
-				PlayerPrefs.SetInt("unlockScene",temp);
+				int unlockScene = PlayerPrefs.GetInt("unlockScene",0);
+				if(unlockScene < 2) unlockScene++;
+				PlayerPrefs.SetInt("unlockScene",unlockScene);
 				
 				StartCoroutine(stageCompleted());
 				AdsController.ShowChartboostManually();
@@ -164,8 +164,8 @@ public class Office1 : MonoBehaviour {
 			paperBallObjects.Add(paperBall);
 		}
 		for(int i = 1; i<17;i++){
-			GameObject ss = (GameObject)paperBallObjects[i-1];
-			Debug.Log("name is  " + ss.transform.name + "and tag is " + i);
+			GameObject paperBall = (GameObject)paperBallObjects[i-1];
+			Debug.Log("name is  " + paperBall.transform.name + "and tag is " + i);
 		}
 		Debug.Log("count is :)" + paperBallObjects.Count);
 		

@@ -12,7 +12,7 @@ public class Office2 : MonoBehaviour {
 		private GameObject books;
 		private bool isBooksDone = false;
 		private int pickObj = 0;
-		private float alphaVar9 = 0;
+		private float sprayProgress = 0;
 		private bool isLevelComplete = false;
 		private int callBackCounter =0;
 		private int hintCounter = 0;
@@ -63,9 +63,9 @@ public class Office2 : MonoBehaviour {
 		// As in the first room, the spray must spend more than 100 frames inside this area. The
 		// vase then plays its animation instead of swapping sprite.
 		if(spray.transform.position.x  > -0.4902014  && spray.transform.position.y > 0.0824886 && spray.transform.position.x < 0.3953793 && spray.transform.position.y < 0.8772405 && !GameManager.Instance.isSprayDone){
-			if(alphaVar9 > 1){
+			if(sprayProgress > 1){
 				GameManager.Instance.isSprayDone = true;
-				alphaVar9 = 1;
+				sprayProgress = 1;
 				GameObject.Find("sprayIndicator").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
 				GameObject.Find("starSound").GetComponent<AudioSource>().Play();
 				GameObject.Find("stars").transform.position = GameObject.Find("vase2").transform.position;
@@ -74,7 +74,7 @@ public class Office2 : MonoBehaviour {
 				
 			}else{
 				
-				alphaVar9 = alphaVar9 + 0.01f;
+				sprayProgress = sprayProgress + 0.01f;
 			}
 			
 			
@@ -119,9 +119,9 @@ public class Office2 : MonoBehaviour {
 			GameObject.Find("happyEnding").particleSystem.Play();
 			GameObject.Find("level_complete").GetComponent<AudioSource>().Play();
 			
-			int temp = PlayerPrefs.GetInt("unlockScene",0);
-			if(temp < 1) temp++;
-			PlayerPrefs.SetInt("unlockScene",temp);
+			int unlockScene = PlayerPrefs.GetInt("unlockScene",0);
+			if(unlockScene < 1) unlockScene++;
+			PlayerPrefs.SetInt("unlockScene",unlockScene);
 			
 			StartCoroutine(stageCompleted());
 			AdsController.ShowChartboostManually();
@@ -196,8 +196,8 @@ public class Office2 : MonoBehaviour {
 			paperBallObjects.Add(paperBall);
 		}
 		for(int i = 1; i<9;i++){
-			GameObject ss = (GameObject)paperBallObjects[i-1];
-			Debug.Log("name is  " + ss.transform.name + "and tag is " + i);
+			GameObject paperBall = (GameObject)paperBallObjects[i-1];
+			Debug.Log("name is  " + paperBall.transform.name + "and tag is " + i);
 		}
 		
 		for(int i = 1 ; i<11 ;i++){

@@ -11,7 +11,7 @@ public class Office3 : MonoBehaviour {
 	private bool isSprayDone,isBooksDone;
 	private ArrayList paperBallObjects;
 	private int pickObj;
-	private float alphaVar9;
+	private float sprayProgress;
 	private bool isLevelComplete;
 	private int callBackCounter,hintCounter;
 	private bool isHintVisible;
@@ -61,21 +61,21 @@ public class Office3 : MonoBehaviour {
 						if(spray.transform.position.x<-0.9452851){
 							if(spray.transform.position.y<2.431961){
 								if(!GameManager.Instance.isSprayDone){
-									// Alpha grows by 0.01 per frame inside the rectangle, so the
+									// Progress grows by 0.01 per frame inside the rectangle, so the
 									// spray finishes after about 101 frames there, roughly 1.7
 									// seconds at 60 fps.
-									if(alphaVar9>1){
+									if(sprayProgress>1){
 										// The flag is kept on GameManager rather than the local
 										// field, and the completion check reads it from there.
 										GameManager.Instance.isSprayDone = true;
-										alphaVar9 = 1;
+										sprayProgress = 1;
 										GameObject.Find("sprayIndicator").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
 										GameObject.Find("starSound").GetComponent<AudioSource>().Play();
 										GameObject.Find("stars").transform.position = GameObject.Find("dummy").transform.position;
 										GameObject.Find("stars").particleSystem.Play();
 										GameObject.Find("dummy").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
 									}else{
-										alphaVar9+=0.01f;
+										sprayProgress+=0.01f;
 									}
 								}
 							}
@@ -130,11 +130,11 @@ public class Office3 : MonoBehaviour {
 					isLevelComplete = true;
 					GameObject.Find("happyEnding").particleSystem.Play();
 					GameObject.Find("level_complete").GetComponent<AudioSource>().Play();
-					int currentScene = PlayerPrefs.GetInt("unlockScene",0);
-					if(currentScene < 3) currentScene++;
+					int unlockScene = PlayerPrefs.GetInt("unlockScene",0);
+					if(unlockScene < 3) unlockScene++;
 					// Moving "unlockScene" up to 3 unlocks the next level; a replay leaves a higher
 					// value as it is.
-					PlayerPrefs.SetInt("unlockScene",currentScene);
+					PlayerPrefs.SetInt("unlockScene",unlockScene);
 					Debug.Log("scene lock value"+PlayerPrefs.GetInt("unlockScene",0));
 					StartCoroutine(stageCompleted());
 					AdsController.ShowChartboostManually();
@@ -202,15 +202,15 @@ public class Office3 : MonoBehaviour {
 		books = GameObject.Find("books");
 		spray = GameObject.Find("sprayRect");
 		paperBallObjects = new ArrayList();
-		for(int ij=1;ij<9;ij++)
+		for(int i=1;i<9;i++)
 		{
-			GameObject temp = GameObject.Find("paperBall"+ij);
-			temp.tag = ""+ij;
-			paperBallObjects.Add(temp);
+			GameObject paperBall = GameObject.Find("paperBall"+i);
+			paperBall.tag = ""+i;
+			paperBallObjects.Add(paperBall);
 		}
-		for(int ij=1;ij<9;ij++){
-			GameObject obj = (GameObject)paperBallObjects[ij-1];
-			Debug.Log("name is  "+obj.transform.name+"and tag is "+ij);	
+		for(int i=1;i<9;i++){
+			GameObject obj = (GameObject)paperBallObjects[i-1];
+			Debug.Log("name is  "+obj.transform.name+"and tag is "+i);	
 		}
 		for(int i=1;i<10;i++){
 			GameObject.Find("arrow"+i).GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);

@@ -14,7 +14,7 @@ public class Office4 : MonoBehaviour {
 	private bool isLevelComplete;
 	private int callBackCounter,hintCounter;
 	private bool isHintVisible;
-	private float alphaVar9;
+	private float sprayProgress;
 	
 	
 	void Start () {
@@ -55,11 +55,11 @@ public class Office4 : MonoBehaviour {
 						if(spray.transform.position.x<2.29002){
 							if(spray.transform.position.y<1.299229){
 								if(!GameManager.Instance.isSprayDone){
-									// Same alpha ramp as Office 3: about 101 frames inside the
+									// Same progress ramp as Office 3: about 101 frames inside the
 									// rectangle.
-									if(alphaVar9>1){
+									if(sprayProgress>1){
 										GameManager.Instance.isSprayDone = true;
-										alphaVar9 = 1;
+										sprayProgress = 1;
 										GameObject.Find("sprayIndicator").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
 										GameObject.Find("starSound").GetComponent<AudioSource>().Play();
 										GameObject.Find("stars").transform.position = GameObject.Find("dummy").transform.position;
@@ -68,7 +68,7 @@ public class Office4 : MonoBehaviour {
 										// step finishes.
 										GameObject.Find("dummy").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
 									}else{
-										alphaVar9+=0.01f;
+										sprayProgress+=0.01f;
 									}
 								}
 							}
@@ -104,11 +104,11 @@ public class Office4 : MonoBehaviour {
 					isLevelComplete = true;
 					GameObject.Find("happyEnding").particleSystem.Play();
 					GameObject.Find("level_complete").GetComponent<AudioSource>().Play();
-					int currentScene = PlayerPrefs.GetInt("unlockScene",0);
+					int unlockScene = PlayerPrefs.GetInt("unlockScene",0);
 					// Moving the saved unlock value up to 4 opens the next level; a replay
 					// leaves a higher value as it is.
-					if(currentScene < 4) currentScene++;
-					PlayerPrefs.SetInt("unlockScene",currentScene);
+					if(unlockScene < 4) unlockScene++;
+					PlayerPrefs.SetInt("unlockScene",unlockScene);
 					StartCoroutine(stageCompleted());
 					AdsController.ShowChartboostManually();
 				}
@@ -172,16 +172,16 @@ public class Office4 : MonoBehaviour {
 		spray = GameObject.Find("sprayRect");
 		
 		paperBallObjects = new ArrayList();
-		for(int ij=1;ij<15;ij++)
+		for(int i=1;i<15;i++)
 		{
-			GameObject temp = GameObject.Find("paperBall"+ij);
-			temp.tag = ""+ij;
-			Debug.Log("name is  "+temp.transform.name+"and tag is "+ij);
-			paperBallObjects.Add(temp);
+			GameObject paperBall = GameObject.Find("paperBall"+i);
+			paperBall.tag = ""+i;
+			Debug.Log("name is  "+paperBall.transform.name+"and tag is "+i);
+			paperBallObjects.Add(paperBall);
 		}
-		for(int ij=1;ij<15;ij++){
-			GameObject obj = (GameObject)paperBallObjects[ij-1];
-			Debug.Log("name is  "+obj.transform.name+"and tag is "+ij);	
+		for(int i=1;i<15;i++){
+			GameObject obj = (GameObject)paperBallObjects[i-1];
+			Debug.Log("name is  "+obj.transform.name+"and tag is "+i);	
 		}
 		// Nine arrow hints start out transparent.
 		for(int i=1;i<10;i++){
